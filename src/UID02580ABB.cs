@@ -117,8 +117,8 @@ namespace Ixlelin.UserPanel
             objCondition = objRetrieveEntity.GetNewCondition();
             objCondition.AddEqualTo("ODTP_CODE", ODTP_CODE);
             // TABLE_NAME is set before each AccessCondition call, so the security filter follows
-            // the table being checked. It is left on the last table checked, and _AddNew sets it
-            // back to PORHDTM.
+            // the table being checked. It is left on the last table checked, and _Retrieve,
+            // _AddNew and _Update set it back to PORHDTM.
             _DataPermission.TABLE_NAME ="ZUODTPTM";
             _DataPermission.AccessCondition(objCondition);
             ZZDebug.Write(ZFILE_NAME, objRetrieveEntity.SqlString);
@@ -448,6 +448,7 @@ namespace Ixlelin.UserPanel
            
             // The data access filter is applied last, so the row-level security limits every kind
             // of browse.
+            _DataPermission.TABLE_NAME = "PORHDTM";
             _DataPermission.AccessCondition(objCondition);
             objEntityContainer = Trans.DoAsEntityContainer(objRetrieveEntity);
             DATA_NUMBER = objEntityContainer.Count;
@@ -626,6 +627,7 @@ namespace Ixlelin.UserPanel
 
             // UpdateCondition limits the target to rows this user may change. A row outside those
             // rights is reported as not found.
+            _DataPermission.TABLE_NAME = "PORHDTM";
             _DataPermission.UpdateCondition(objCondition);
             ZZTrace.Write(ZFILE_NAME, "SQLString=" + objRetrieveEntity.SqlString);
             EntityObject objTarget = Trans.DoAsEntity(objRetrieveEntity);

@@ -1,0 +1,59 @@
+using System;
+using System.Configuration;
+using System.IO;
+using Dot.StreamObject;
+using Ixlelin.Framework.Util;
+using Ixlelin.UserPanel;
+using Mono.Data.Sqlite;
+
+namespace UID02580A.Tests
+{
+    // A fresh database from the project's SQL files for each test, and a business class joined to it
+    // as the screen joins it.
+    public class TestDb : IDisposable
+    {
+        private const string DbFile = "uid02580a-test.db";
+        protected UID02580ABB Business;
+
+        public TestDb()
+        {
+            foreach (string suffix in new[] { "", "-wal", "-shm" }) File.Delete(DbFile + suffix);
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "db/schema.sql"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            Exec(File.ReadAllText(Path.Combine(root, "db/schema.sql")) + File.ReadAllText(Path.Combine(root, "stubs/framework.sql")));
+            Business = NewBusiness("DEMO");
+        }
+
+        protected static UID02580ABB NewBusiness(string logon)
+        {
+            UID02580ABB business = new UID02580ABB();
+            business.ZZLOGON_ID = logon;
+            business.Trans = new StreamContext { DbName = ZZGeneral.DbName(), Writeable = true };
+            business.ReadMode = new StreamContext { DbName = ZZGeneral.DbName() };
+            business.Initialize();
+            return business;
+        }
+
+        protected static object Exec(string sql)
+        {
+            using (SqliteConnection connection = new SqliteConnection(ConfigurationManager.ConnectionStrings[ZZGeneral.DbName()].ConnectionString))
+            {
+                connection.Open();
+                using (SqliteCommand command = new SqliteCommand(sql, connection))
+                    return command.ExecuteScalar();
+            }
+        }
+
+        protected static void SeedPO(string po, string code1 = "HQ")
+        {
+            Exec("INSERT INTO PORHDTM (PO_NO, ODTP_CODE, COMP_CODE, CCY_CODE, XCHG_RATE, VEN_CODE, BUYER_CODE, ODTP_STATUS, ZADD_USER, ZSECURITY_CODE1, ZSECURITY_CODE2) " +
+                 "VALUES ('" + po + "', 'PO', 'C01', 'USD', 1, 'V001', 'B01', 'Draft', 'SEED', '" + code1 + "', 'PRCH')");
+        }
+
+        public virtual void Dispose()
+        {
+            Business.Trans.Close();
+            Business.ReadMode.Close();
+        }
+    }
+}
