@@ -43,6 +43,9 @@ namespace Ixlelin.Framework.Util
 
     public class ZZGeneral
     {
+        // The configuration is read once: a change of web.config restarts the application anyway.
+        private static readonly string Db = ConfigurationManager.AppSettings["DbName"];
+
         public static string Base64Encoder(string value)
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
@@ -53,9 +56,21 @@ namespace Ixlelin.Framework.Util
             return value.ToString("F" + decimals, CultureInfo.InvariantCulture);
         }
 
+        public static string XRequest(string cName)
+        {
+            return Posted(HttpContext.Current, cName) ?? "";
+        }
+
+        // A field of the request's form or query string; null when absent.
+        internal static string Posted(HttpContext objHttpContext, string cName)
+        {
+            System.Collections.Specialized.NameValueCollection form = objHttpContext.Request.Form;
+            return (form.Count > 0 ? form[cName] : null) ?? objHttpContext.Request.QueryString[cName];
+        }
+
         public static string DbName()
         {
-            return ConfigurationManager.AppSettings["DbName"];
+            return Db;
         }
     }
 

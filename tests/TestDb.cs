@@ -6,6 +6,8 @@ using Ixlelin.Framework.Util;
 using Ixlelin.UserPanel;
 using Mono.Data.Sqlite;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace UID02580A.Tests
 {
     // A fresh database from the project's SQL files for each test, and a business class joined to it
@@ -13,7 +15,15 @@ namespace UID02580A.Tests
     public class TestDb : IDisposable
     {
         private const string DbFile = "uid02580a-test.db";
+        private static readonly string Connection = ConfigurationManager.ConnectionStrings[ZZGeneral.DbName()].ConnectionString;
         protected UID02580ABB Business;
+
+        // Outside a web host, .NET's configuration cannot be read once a test has set HttpContext.Current:
+        // Trace reads it on first use, so it is started here.
+        static TestDb()
+        {
+            System.Diagnostics.Trace.WriteLine("UID02580A.Tests");
+        }
 
         public TestDb()
         {
@@ -36,7 +46,7 @@ namespace UID02580A.Tests
 
         protected static object Exec(string sql)
         {
-            using (SqliteConnection connection = new SqliteConnection(ConfigurationManager.ConnectionStrings[ZZGeneral.DbName()].ConnectionString))
+            using (SqliteConnection connection = new SqliteConnection(Connection))
             {
                 connection.Open();
                 using (SqliteCommand command = new SqliteCommand(sql, connection))
@@ -54,6 +64,7 @@ namespace UID02580A.Tests
         {
             Business.Trans.Close();
             Business.ReadMode.Close();
+            System.Web.HttpContext.Current = null;
         }
     }
 }
