@@ -139,8 +139,12 @@ namespace Ixlelin.Framework
         public string UID_CODE { get; set; }
         public string LOGON_LANG { get; set; }
         public StreamContext Trans { get; set; }
-        public List<XContext> ZZCDFS { get; private set; } = new List<XContext>();
+        public List<XContext> ZZCDFS { get; private set; }
 
-        public void Process() { }
+        // The custom fields defined for the screen, in their order.
+        public void Process()
+        {
+            ZZCDFS = Trans.Query("SELECT * FROM ZZCDF WHERE UID_CODE = @p0 ORDER BY ORDINAL", UID_CODE);
+        }
     }
 }

@@ -287,6 +287,7 @@ namespace Ixlelin.Framework.UI
         {
             w.Write("function ZZEvent(status,stage,args,opts){var f=document.getElementById('ZZForm');"
                 + "f.ZZEventStatus.value=status;f.ZZEventStage.value=stage;f.ZZEventArgs.value=args;f.ZZEventOpts.value=opts;f.submit();}"
+                + "function ZZPage(name,page){var f=document.getElementById('ZZForm');f[name].value=page;ZZEvent('RETRIEVE',f.ZZStageCode.value,'','');}"
                 // Stands in for the client RefreshData: the code pickers are not rebuilt, so a field left refreshes nothing.
                 + "function RefreshData(uget,mode,field){}");
         }

@@ -1,43 +1,12 @@
-using System.IO;
 using System.Text.RegularExpressions;
-using System.Web;
-using System.Web.UI;
-using Ixlelin.UserPanel;
 using Xunit;
 
 namespace UID02580A.Tests
 {
-    // Drives the screen as web/UID02580A.aspx does, on a request carrying the posted fields.
     public class ScreenTests : TestDb
     {
         private const string NewPO = "ZZEventStatus=ADDNEW&ZZEventStage=VIEW&ZZStageCode=ADDNEW&Txt_PORHDTM_ODTP_CODE=PO&Txt_PORHDTM_COMP_CODE=C01" +
             "&Txt_PORHDTM_CCY_CODE=TWD&Txt_PORHDTM_XCHG_RATE=0.03125&Txt_PORHDTM_BUYER_CODE=B01&Txt_PORHDTM_VEN_CODE=V001";
-
-        protected static string Page(string fields, string block = "DEMO-LIVE-BLOCK")
-        {
-            StringWriter html = new StringWriter();
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/UID02580A.aspx", "ZZLiveBlock=" + block + "&" + fields),
-                new HttpResponse(new StringWriter()));
-            UID02580AUI screen = new UID02580AUI();
-            screen.OnInit(HttpContext.Current);
-            screen.Process_Bef();
-            screen.Process();
-            screen.Process_Aft();
-            screen.Render(new HtmlTextWriter(html));
-            return html.ToString();
-        }
-
-        protected static string Field(string html, string name)
-        {
-            Match field = Regex.Match(html, "<input [^>]*name=\"Txt_PORHDTM_" + name + "\"[^>]*value=\"([^\"]*)\"([^>]*)>");
-            return field.Success ? HttpUtility.HtmlDecode(field.Groups[1].Value) + field.Groups[2].Value.Replace(" size=\"8\" maxlength=\"8\"", "") : null;
-        }
-
-        protected static string Message(string html)
-        {
-            Match message = Regex.Match(html, "<div class=\"msg\">([^<]*)</div>");
-            return message.Success ? HttpUtility.HtmlDecode(message.Groups[1].Value) : "";
-        }
 
         [Fact]
         public void OpenShowsTheCaptionedFormAndTheFirstOrLinkedPO()

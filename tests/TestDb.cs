@@ -1,6 +1,9 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.UI;
 using Dot.StreamObject;
 using Ixlelin.Framework.Util;
 using Ixlelin.UserPanel;
@@ -58,6 +61,33 @@ namespace UID02580A.Tests
         {
             Exec("INSERT INTO PORHDTM (PO_NO, ODTP_CODE, COMP_CODE, CCY_CODE, XCHG_RATE, VEN_CODE, BUYER_CODE, ODTP_STATUS, ZADD_USER, ZSECURITY_CODE1, ZSECURITY_CODE2) " +
                  "VALUES ('" + po + "', 'PO', 'C01', 'USD', 1, 'V001', 'B01', 'Draft', 'SEED', '" + code1 + "', 'PRCH')");
+        }
+
+        // Drives the screen as web/UID02580A.aspx does, on a request carrying the posted fields.
+        protected static string Page(string fields, string block = "DEMO-LIVE-BLOCK")
+        {
+            StringWriter html = new StringWriter();
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/UID02580A.aspx", "ZZLiveBlock=" + block + "&" + fields),
+                new HttpResponse(new StringWriter()));
+            UID02580AUI screen = new UID02580AUI();
+            screen.OnInit(HttpContext.Current);
+            screen.Process_Bef();
+            screen.Process();
+            screen.Process_Aft();
+            screen.Render(new HtmlTextWriter(html));
+            return html.ToString();
+        }
+
+        protected static string Field(string html, string name)
+        {
+            Match field = Regex.Match(html, "<input [^>]*name=\"Txt_PORHDTM_" + name + "\"[^>]*value=\"([^\"]*)\"([^>]*)>");
+            return field.Success ? HttpUtility.HtmlDecode(field.Groups[1].Value) + field.Groups[2].Value.Replace(" size=\"8\" maxlength=\"8\"", "") : null;
+        }
+
+        protected static string Message(string html)
+        {
+            Match message = Regex.Match(html, "<div class=\"msg\">([^<]*)</div>");
+            return message.Success ? HttpUtility.HtmlDecode(message.Groups[1].Value) : "";
         }
 
         public virtual void Dispose()
