@@ -18,7 +18,7 @@ namespace UID02580A.Tests
             Assert.Contains("<th>Vendor<span class=\"req\">*</span></th>", html);
             Assert.Contains(">First</button>", html);
             Assert.Contains(">Post</button>", html);
-            Assert.Equal("PO000001 readonly", Field(html, "PO_NO").Replace(" size=\"12\" maxlength=\"12\"", ""));
+            Assert.Equal("PO000001 readonly", Field(html, "PO_NO"));
             Assert.StartsWith("PO000002", Field(Page("lnk_PORHDTM_PO_NO=PO000002"), "PO_NO"));
             Assert.StartsWith("PO000001", Field(Page("lnk_PORHDTM_PO_NO=PO000002&ZZXNowBlock=Y"), "PO_NO"));
         }
@@ -40,8 +40,8 @@ namespace UID02580A.Tests
         public void NewShowsDefaultsAndSaveStoresTheOrder()
         {
             string html = Page("ZZEventStatus=DEFAULT&ZZEventStage=ADDNEW");
-            Assert.Equal("TWD", Field(html, "CCY_CODE").Replace(" size=\"3\" maxlength=\"3\"", "").Split(' ')[0]);
-            Assert.StartsWith("0.0312500 size=\"15\" maxlength=\"15\">", Field(html, "XCHG_RATE") + ">");
+            Assert.Equal("TWD", Field(html, "CCY_CODE"));
+            Assert.Equal("0.0312500", Field(html, "XCHG_RATE"));
             Assert.DoesNotContain("readonly", Field(html, "VEN_CODE"));
             Assert.Contains("value=\"ADDNEW\"", Regex.Match(html, "<input [^>]*name=\"ZZStageCode\"[^>]*>").Value);
             html = Page(NewPO);

@@ -78,10 +78,11 @@ namespace UID02580A.Tests
             return html.ToString();
         }
 
+        // The value of a form field, followed by " readonly" when it is read-only.
         protected static string Field(string html, string name)
         {
             Match field = Regex.Match(html, "<input [^>]*name=\"Txt_PORHDTM_" + name + "\"[^>]*value=\"([^\"]*)\"([^>]*)>");
-            return field.Success ? HttpUtility.HtmlDecode(field.Groups[1].Value) + field.Groups[2].Value.Replace(" size=\"8\" maxlength=\"8\"", "") : null;
+            return field.Success ? HttpUtility.HtmlDecode(field.Groups[1].Value) + (field.Groups[2].Value.EndsWith(" readonly") ? " readonly" : "") : null;
         }
 
         protected static string Message(string html)
