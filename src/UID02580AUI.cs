@@ -619,6 +619,7 @@ namespace Ixlelin.UserPanel{
                       objEx.Source + "]<HR>StackTrace=[" +
                       objEx.StackTrace +"]<HR>TargetSite=[" +
                       objEx.TargetSite + "]");
+                oWindow.MessageBox(objEx.Message);
 
                 try {
                     this.Trans.RollBack();
@@ -632,6 +633,7 @@ namespace Ixlelin.UserPanel{
                       oEx.Source + "]<HR>StackTrace=[" +
                       oEx.StackTrace +"]<HR>TargetSite=[" +
                       oEx.TargetSite + "]");
+                oWindow.MessageBox(oEx.Message);
                 try {
                     this.Trans.RollBack();
                 } catch (Exception e1){

@@ -52,11 +52,12 @@ namespace UID02580A.Tests
         }
 
         [Fact]
-        public void SaveWithoutVendorShowsItsMessageAndStoresNothing()
+        public void RefusedSaveShowsWhyAndStoresNothing()
         {
             string html = Page(NewPO.Replace("V001", ""));
             Assert.Equal("Vendor is required.", Message(html));
             Assert.DoesNotContain("readonly", Field(html, "BUYER_CODE"));
+            Assert.Contains("format", Message(Page(NewPO.Replace("0.03125", "abc"))));
             Assert.Equal(0L, Exec("SELECT COUNT(*) FROM PORHDTM"));
         }
 
